@@ -1,0 +1,381 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Drag events come from Unity's mouse callbacks, which need a collider on this object, so a
+/// BoxCollider2D is required.
+/// </summary>
+[RequireComponent(typeof(BoxCollider2D))]
+public class Drag : MonoBehaviour
+{
+	/// <summary>
+	/// Only the z of this vector is read, to build the screen point passed to ScreenToWorldPoint.
+	/// </summary>
+	private Vector3 screenPoint;
+    private Vector3 offset;
+    /// <summary>
+    /// Static, so every Drag instance shares one saved start position, and each new press
+    /// overwrites it. OnMouseUp snaps back to whatever the last pressed object stored.
+    /// </summary>
+    public static Vector2 setPosOnUP;
+    GameObject Objectname;
+    /// <summary>
+    /// a marks whether the mixing animation has been started with Play (0 = not yet, 1 = started,
+    /// later strokes use Resume). b marks whether the spoon's one-time panel hiding has run.
+    /// </summary>
+    int a=0,b = 0;
+    
+    public event Action ActionDownEvent;
+    public event Action ActionMoveEvent;
+    public event Action ActionUpEvent;
+    /// <summary>
+    /// All scene calls go through the object named "SceneNo3" and its Scene3 component. If that
+    /// object is missing, the lookups in the mouse handlers fail.
+    /// </summary>
+    void Awake()
+    {
+        Objectname = GameObject.Find("SceneNo3");
+    }
+
+    /// <summary>
+    /// On press, store the grab offset and start position, play the button sound, stop the idle
+    /// scale effect on the pressed item, then raise ActionDownEvent.
+    /// </summary>
+    void OnMouseDown()
+    {
+        // The offset keeps the object at the same distance from the pointer while dragging, so it
+        // doesn't jump to centre under the finger.
+        offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+
+        // This is the position OnMouseUp restores, so it must be recorded before any movement.
+        setPosOnUP = gameObject.transform.position;
+
+        GameObject.Find("Button_Sound").GetComponent<AudioSource>().Play();
+
+        if (GetComponent<Transform>().name == "Jug")
+        {
+
+            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+
+        }
+
+        if (GetComponent<Transform>().name == "Wax")
+        {
+            
+            // Lift the wax above the other sprites while it is carried. The drop branch in
+            // OnMouseDrag lowers it to 5.
+            GetComponent<tk2dSprite>().SortingOrder = 10;
+
+            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+
+        }
+
+        if (GetComponent<Transform>().name == "Spoon")
+        {
+            // The first spoon press hides the main panel, slides the candy jar and crayons off
+            // screen to x -10 and 10, and sets pause_flag. Later presses skip this.
+            if (b == 0)
+            {
+                b = 1;
+
+                FindObjectOfType<Scene3>().main_panel.SetActive(false);
+                iTween.MoveTo(GameObject.Find("Candy_Jar_Button"), iTween.Hash("x", -10f));
+                iTween.MoveTo(GameObject.Find("Crayons"), iTween.Hash("x", 10f));
+                FindObjectOfType<Scene3>().pause_flag = true;
+            }
+            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+
+        }
+
+        if (GetComponent<Transform>().name == "Bowl")
+        {
+
+            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+
+        }
+
+        if (GetComponent<Transform>().name == "Mold")
+        {
+
+            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+
+        }
+
+        
+        // Listeners run after the per-item handling above.
+        if (ActionDownEvent != null)
+        {
+            ActionDownEvent();
+        }
+
+
+
+
+    }
+
+    /// <summary>
+    /// Each frame the object follows the pointer. When an item enters its target rectangle (world
+    /// units), the scene's drop method runs for that item.
+    /// </summary>
+    void OnMouseDrag()
+    {
+
+
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 CurPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+        transform.position = CurPosition;
+
+
+        if (GetComponent<Transform>().name == "Jug")
+        {
+            // Jug target: x in (-2.13, 1.98), y in (-4.77, -1.26).
+            if (gameObject.transform.position.x > -2.13f)
+            {
+                if (gameObject.transform.position.x < 1.98f)
+                {
+                    if (gameObject.transform.position.y < -1.26)
+                    {
+                        if (gameObject.transform.position.y > -4.77f)
+                        {
+                            // dragdestroy is called before the step method, and both run on every
+                            // drag frame the item stays inside the rectangle.
+                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            Objectname.GetComponent<Scene3>().jug_drag();
+
+
+                        }
+                    }
+                }
+            }
+        }
+
+        if (GetComponent<Transform>().name == "Wax")
+        {
+            // Wax target: x in (-1.57, 0.85), y in (-1.43, 0.68).
+            if (gameObject.transform.position.x > -1.57f)
+            {
+                if (gameObject.transform.position.x < 0.85f)
+                {
+                    if (gameObject.transform.position.y < 0.68)
+                    {
+                        if (gameObject.transform.position.y > -1.43f)
+                        {
+                            // Drop the wax back to sorting order 5 once it is over the target.
+                            GetComponent<tk2dSprite>().SortingOrder = 5;
+
+                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
+
+                            Objectname.GetComponent<Scene3>().wax_drag();
+
+                        }
+                    }
+                }
+            }
+        }
+
+        if (GetComponent<Transform>().name == "Spoon")
+        {
+            // Stirring zone: x in (-0.22, 1.38) and y below -1.66. Leaving it on any side pauses
+            // the animation and the mixing sound.
+            if (gameObject.transform.position.x > -0.22f)
+            {
+                if (gameObject.transform.position.x < 1.38f)
+                {
+                    if (gameObject.transform.position.y < -1.66f)
+                    {
+                        // These three checks pin the spoon to fixed coordinates while it stirs,
+                        // rather than letting it follow the pointer freely.
+                        if (gameObject.transform.position.x > -0.07f)
+                        {
+                            gameObject.transform.position = new Vector2(-0.07f,gameObject.transform.position.y);
+
+                        }
+                            if (gameObject.transform.position.x < 1.125839f)
+                            {
+                                gameObject.transform.position = new Vector2(1.125839f, gameObject.transform.position.y);
+                            }
+                        if (gameObject.transform.position.y < -1.56f)
+                        {
+                            gameObject.transform.position = new Vector2(gameObject.transform.position.x, -1.56f);
+                        }
+
+                        FindObjectOfType<Scene3>().mixture.SetActive(true);
+
+                        // The first stroke plays the colour-named clip, for example crayon_color
+                        // "Red" plays "Red_Mixture". It also clears the crayon, candy and bowl
+                        // contents. Later strokes only resume the clip.
+                        if (a == 0)
+                        {
+                            a = 1;
+                            FindObjectOfType<Scene3>().mixture.GetComponent<tk2dSpriteAnimator>().Play(GameManager.Instance.crayon_color + "_Mixture");
+                            FindObjectOfType<Scene3>().crayon_child_gone();
+                            FindObjectOfType<Scene3>().candy_child_gone();
+                            FindObjectOfType<Scene3>().w_bowl.SetActive(false);
+                            GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Play();
+                            
+                        }
+
+                        else
+                        {
+                            FindObjectOfType<Scene3>().mixture.GetComponent<tk2dSpriteAnimator>().Resume();
+                            GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Play();
+                        }
+
+                        // Mixing counts as finished when the current frame's sprite is named
+                        // crayon_color + "mix5", for example "Redmix5". Only then is the spoon
+                        // step reported and the sound stopped.
+                        if(FindObjectOfType<Scene3>().mixture.GetComponent<tk2dSprite>().CurrentSprite.name == GameManager.Instance.crayon_color + "mix5")
+                        {
+                            GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Stop();
+                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            Objectname.GetComponent<Scene3>().spoon_drag();
+                        }
+                       
+                       
+
+                    }
+                    else
+                    {
+                        FindObjectOfType<Scene3>().mixture.GetComponent<tk2dSpriteAnimator>().Pause();
+                        GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Pause();
+                    }
+
+                }
+                else
+                {
+                    FindObjectOfType<Scene3>().mixture.GetComponent<tk2dSpriteAnimator>().Pause();
+                    GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Pause();
+                }
+
+            }
+            else
+            {
+                FindObjectOfType<Scene3>().mixture.GetComponent<tk2dSpriteAnimator>().Pause();
+                GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Pause();
+            }
+
+        }
+
+        // Bowl target: x in (0.76, 2.85), y in (-3.46, 0.4).
+        if (GetComponent<Transform>().name == "Bowl")
+        {
+            if (gameObject.transform.position.x > 0.76f)
+            {
+                if (gameObject.transform.position.x < 2.85f)
+                {
+                    if (gameObject.transform.position.y < 0.4)
+                    {
+                        if (gameObject.transform.position.y > -3.46f)
+                        {
+                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            Objectname.GetComponent<Scene3>().bowl_drag();
+                        }
+                    }
+                }
+            }
+        }
+
+        if (GetComponent<Transform>().name == "Mold")
+        {
+            // Mold target: x in (-2.17, 0.11), y in (-1.37, 1.01).
+            if (gameObject.transform.position.x > -2.17f)
+            {
+                if (gameObject.transform.position.x < 0.11)
+                {
+                    if (gameObject.transform.position.y < 1.01)
+                    {
+                        if (gameObject.transform.position.y > -1.37f)
+                        {
+                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            Objectname.GetComponent<Scene3>().mold_drag();
+                        }
+                    }
+                }
+            }
+        }
+
+        if (GetComponent<Transform>().name == "Lipstick_in_Mold")
+        {
+            // Finished-lipstick target: x in (1.67, 2.66), y in (-1.11, 0.32).
+            if (gameObject.transform.position.x > 1.67f)
+            {
+                if (gameObject.transform.position.x < 2.66)
+                {
+                    if (gameObject.transform.position.y < 0.32)
+                    {
+                        if (gameObject.transform.position.y > -1.11f)
+                        {
+                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            Objectname.GetComponent<Scene3>().lipstick_drag();
+                        }
+                    }
+                }
+            }
+        }
+
+
+        if (ActionMoveEvent != null)
+        {
+            ActionMoveEvent();
+        }
+    }
+
+    /// <summary>
+    /// On release, every item returns to the shared start position, and the listed items get their
+    /// idle scale effect back. Lipstick_in_Mold has no branch here.
+    /// </summary>
+    void OnMouseUp()
+    {
+        Cursor.visible = true;
+
+        // This uses the static setPosOnUP, so the value comes from the most recent press on any
+        // Drag.
+        gameObject.transform.position = setPosOnUP;
+
+        if (GetComponent<Transform>().name == "Jug")
+        {
+
+            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+
+        }
+
+
+        if (GetComponent<Transform>().name == "Wax")
+        {
+
+            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+
+        }
+
+
+        if (GetComponent<Transform>().name == "Spoon")
+        {
+
+            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+
+        }
+
+
+        if (GetComponent<Transform>().name == "Bowl")
+        {
+
+            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+
+        }
+
+        if (GetComponent<Transform>().name == "Mold")
+        {
+
+            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+
+        }
+
+        if (ActionUpEvent != null)
+        {
+            ActionUpEvent();
+        }
+
+
+    }
+
+}

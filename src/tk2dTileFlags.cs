@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Bits 24 to 26, which leaves the low 24 bits free.
+/// </summary>
+[System.Flags]
+public enum tk2dTileFlags
+{
+	None = 0,
+	FlipX = 0x01000000,
+	FlipY = 0x02000000,
+	Rot90 = 0x04000000,
+}
