@@ -376,7 +376,7 @@ public class Drag2 : MonoBehaviour
         }
 
 
-        if (GetComponent<Transform>().name == "Wax")
+        if (GetComponent<Transform>().name == "Water_Jug")
         {
 
             Objectname.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);

@@ -244,8 +244,8 @@ using UnityEngine;
 
             this.gameObject.GetComponent<BoxCollider2D>().size = new Vector2(1.83f, 0.2f);
             this.gameObject.GetComponent<BoxCollider2D>().offset = new Vector2(-0.035f, -0.05f);
-            // Hint hands come back on release only while Scene6 y is 0.
-            if (FindObjectOfType<Scene6>().y == 0)
+            // Hint hands come back on release only while Scene6 y is 1.
+            if (FindObjectOfType<Scene6>().y == 1)
             {
                 FindObjectOfType<Scene6>().hand3.GetComponent<iTween>().enabled = true;
                 FindObjectOfType<Scene6>().hand4.GetComponent<iTween>().enabled = true;
