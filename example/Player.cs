@@ -16,7 +16,18 @@ public static class Player
 	/// <summary>Runs one command and says what it did.</summary>
 	public static string Do(string command)
 	{
-		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		try
+		{
+			return Command(command.Split(' ', StringSplitOptions.RemoveEmptyEntries), command);
+		}
+		catch (FormatException)
+		{
+			return "not a number in: " + command;
+		}
+	}
+
+	static string Command(string[] words, string command)
+	{
 		switch (words.Length > 1 || words.Length == 1 && words[0] == "state" ? words[0] : "")
 		{
 			case "tap": return Tap(words[1]);

@@ -68,34 +68,22 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void Eye_shadow_is_made_with_wax_then_powder()
-	{
-		Load(3);
-		Boil();
-		Pour(3);
-		Assert.Equal(1f, Find("Powder_in_Bowl").transform.localScale.x, 2);
-		Toppings("Purple");
-		Stir();
-		Finish(1.7f, -2f);
-		Assert.Equal("Purple_es", Sprite("Lipstick_in_Mold").CurrentSprite.name);
-		Assert.Equal("Purple_es", Sprite("Lipstick").CurrentSprite.name);
-		Run("tap Next_Button", "wait 0.6");
-		Assert.Equal(5, Application.loadedLevel);
-		NoScriptThrew();
-	}
+	public void Eye_shadow_is_made_with_wax_then_powder() { MakeThenNext(3, "Purple", "Powder_in_Bowl", "Purple_es"); }
 
 	[Fact]
-	public void Blush_is_made_with_the_water_jug_then_powder()
+	public void Blush_is_made_with_the_water_jug_then_powder() { MakeThenNext(4, "Red", "Water_in_Bowl", "Red_bl"); }
+
+	void MakeThenNext(int level, string colour, string poured, string product)
 	{
-		Load(4);
+		Load(level);
 		Boil();
-		Pour(4);
-		Assert.Equal(1f, Find("Water_in_Bowl").transform.localScale.x, 2);
-		Toppings("Red");
+		Pour(level);
+		Assert.Equal(1f, Find(poured).transform.localScale.x, 2);
+		Toppings(colour);
 		Stir();
 		Finish(1.7f, -2f);
-		Assert.Equal("Red_bl", Sprite("Lipstick_in_Mold").CurrentSprite.name);
-		Assert.Equal("Red_bl", Sprite("Lipstick").CurrentSprite.name);
+		Assert.Equal(product, Sprite("Lipstick_in_Mold").CurrentSprite.name);
+		Assert.Equal(product, Sprite("Lipstick").CurrentSprite.name);
 		Run("tap Next_Button", "wait 0.6");
 		Assert.Equal(5, Application.loadedLevel);
 		NoScriptThrew();
