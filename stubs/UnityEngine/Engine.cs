@@ -14,6 +14,7 @@ namespace UnityEngine
 		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
 		internal static readonly List<Routine> routines = new List<Routine>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		internal static HashSet<(BoxCollider2D, BoxCollider2D)> overlaps = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 		internal static double time;
 		internal static int frame, exceptions, loadedLevel, pendingLevel = -1;
@@ -31,10 +32,14 @@ namespace UnityEngine
 		/// <summary>Calls the method, whatever its visibility; false when the behaviour has none.</summary>
 		internal static bool Send(MonoBehaviour behaviour, string method, params object[] args)
 		{
-			MethodInfo info = null;
-			for (Type type = behaviour.GetType(); info == null && type != null; type = type.BaseType)
-				info = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
+			(Type, string, int) key = (behaviour.GetType(), method, args.Length);
+			if (!methods.TryGetValue(key, out MethodInfo info))
+			{
+				for (Type type = key.Item1; info == null && type != null; type = type.BaseType)
+					info = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
+				methods[key] = info;
+			}
 			if (info == null) return false;
 			try
 			{
