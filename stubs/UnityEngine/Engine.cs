@@ -81,7 +81,7 @@ namespace UnityEngine
 			}
 		}
 
-		static IEnumerable<MonoBehaviour> Behaviours(GameObject go)
+		internal static IEnumerable<MonoBehaviour> Behaviours(GameObject go)
 		{
 			return go.components.OfType<MonoBehaviour>().ToList();
 		}
@@ -114,7 +114,7 @@ namespace UnityEngine
 			DG.Tweening.Tween.Tick();
 			foreach (Routine r in routines.ToList())
 				if (r.owner.destroyed || r.owner.gameObject.destroyed) routines.Remove(r);
-				else if (routines.Contains(r) && frame >= r.wakeFrame && time >= r.wakeAt - 1e-6) Step(r);
+				else if (frame >= r.wakeFrame && time >= r.wakeAt - 1e-6) Step(r);
 			EndOfFrame();
 		}
 

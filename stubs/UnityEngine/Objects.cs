@@ -100,7 +100,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName)
 		{
 			bool received = false;
-			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
+			foreach (MonoBehaviour behaviour in Engine.Behaviours(this))
 				received |= Engine.Send(behaviour, methodName);
 			if (!received) Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}
@@ -115,7 +115,7 @@ namespace UnityEngine
 			copy.transform.eulerAngles = transform.eulerAngles;
 			foreach (Component c in components.Where(c => !(c is Transform)))
 				copy.components.Add(c.CopyTo(copy));
-			foreach (Transform child in transform.children.ToList()) child.gameObject.Copy(copy.transform);
+			foreach (Transform child in transform.children) child.gameObject.Copy(copy.transform);
 			return copy;
 		}
 	}
