@@ -129,7 +129,7 @@ public static class Player
 		switch (c)
 		{
 			case tk2dSprite s: return " " + s.CurrentSprite.name + ", alpha " + s.color.a.ToString("0.000", CultureInfo.InvariantCulture) + ", order " + s.SortingOrder;
-			case AudioSource a: return a.isPlaying ? " playing" : " not playing";
+			case AudioSource a: return (a.isPlaying ? " playing" : " not playing") + ", at " + a.time.ToString("0.00", CultureInfo.InvariantCulture) + " s";
 			case ParticleSystem p: return p.isPlaying ? " playing" : " not playing";
 			case Behaviour b when b is tk2dButton || b is BoxCollider2D: return b.enabled ? " enabled" : " disabled";
 			case ScrollRect r: return " at " + r.horizontalNormalizedPosition.ToString("0.00", CultureInfo.InvariantCulture);

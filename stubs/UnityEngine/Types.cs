@@ -105,12 +105,24 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>Keeps whether the clip plays and how far in it is, on game time; there is no clip to end.</summary>
 	public class AudioSource : Behaviour
 	{
+		double startedAt;
+		float pausedAt = -1;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
+		public float time { get { return isPlaying ? (float)(Engine.time - startedAt) : Math.Max(pausedAt, 0); } }
+		public void Play() { PlayFrom(0); }
+		public void Stop() { pausedAt = -1; isPlaying = false; }
+		public void Pause() { if (isPlaying) pausedAt = time; isPlaying = false; }
+		public void UnPause() { if (pausedAt >= 0) PlayFrom(pausedAt); }
+
+		void PlayFrom(float at)
+		{
+			startedAt = Engine.time - at;
+			pausedAt = -1;
+			isPlaying = true;
+		}
 	}
 
 	public class ParticleSystem : Component
