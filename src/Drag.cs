@@ -218,7 +218,7 @@ public class Drag : MonoBehaviour
                         else
                         {
                             FindObjectOfType<Scene3>().mixture.GetComponent<tk2dSpriteAnimator>().Resume();
-                            GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Play();
+                            GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().UnPause();
                         }
 
                         // Mixing counts as finished when the current frame's sprite is named

@@ -255,7 +255,7 @@ public class Drag1 : MonoBehaviour
                         else
                         {
                             FindObjectOfType<Scene4>().mixture.GetComponent<tk2dSpriteAnimator>().Resume();
-                            GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Play();
+                            GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().UnPause();
                         }
                         // Mixing counts as finished on the frame named crayon_color + "mix5", for
                         // example "Redmix5". The spoon step is reported only then.

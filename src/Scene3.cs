@@ -82,14 +82,17 @@ public class Scene3 : MonoBehaviour
 	 IEnumerator c_Wait1()
 	{
 		// Each pass lowers every crayon topping's alpha by 0.2, one child every 0.1 seconds, so
-		// after five passes the sprites reach zero.
+		// after five passes the sprites reach zero and no further pass is started.
+		bool visible = false;
 		for (int i = 0; i < GameObject.Find ("Crayon_Holder").transform.childCount; i++) 
 		{
 			print ("crayon");
 			yield return new WaitForSeconds (0.1f);//Alter your realtime delay here
 			GameObject.Find ("Crayon_Holder").transform.GetChild (i).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("Crayon_Holder").transform.GetChild (i).transform.GetComponent<tk2dSprite> ().color.a - 0.2f);
+			visible |= GameObject.Find ("Crayon_Holder").transform.GetChild (i).GetComponent<tk2dSprite> ().color.a > 0;
 		}
-		StartCoroutine (c_Wait1());
+		if (visible)
+			StartCoroutine (c_Wait1());
 	}
 	// This function is used for the candy options which are selected on the topping to be fade away slowly.
 	public void candy_child_gone ()
@@ -99,14 +102,17 @@ public class Scene3 : MonoBehaviour
 	IEnumerator c_wait2()
 	{
 		// Same fading pattern as the crayons, but faster: 0.3 alpha per step, one child every 0.01
-		// seconds.
+		// seconds, until no candy shows.
+		bool visible = false;
 		for (int i = 0; i < GameObject.Find ("Candy_Holder").transform.childCount; i++) 
 		{
 			print ("candy");
 			yield return new WaitForSeconds (0.01f);//Alter your realtime delay here
 			GameObject.Find ("Candy_Holder").transform.GetChild (i).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("Candy_Holder").transform.GetChild (i).transform.GetComponent<tk2dSprite> ().color.a - 0.3f);
+			visible |= GameObject.Find ("Candy_Holder").transform.GetChild (i).GetComponent<tk2dSprite> ().color.a > 0;
 		}
-		StartCoroutine (c_wait2());
+		if (visible)
+			StartCoroutine (c_wait2());
 	}
 	// Pasued function to be called when the activity must be stopped with no movement
 	IEnumerator Paused_Fun ()

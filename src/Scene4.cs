@@ -38,20 +38,23 @@ public class Scene4 : MonoBehaviour
     }
     /// <summary>
     /// Fades each child of Crayon_Holder by 0.2 alpha, one child every 0.1 s, then starts a fresh
-    /// pass. Alpha steps run 1, 0.8, 0.6 and so on across passes. The RGB is forced back to white
-    /// each step, so any tint on the sprite is replaced.
+    /// pass while any child still shows. Alpha steps run 1, 0.8, 0.6 and so on across passes. The
+    /// RGB is forced back to white each step, so any tint on the sprite is replaced.
     /// </summary>
     IEnumerator c_Wait1()
     {
+        bool visible = false;
         for (int i = 0; i < GameObject.Find("Crayon_Holder").transform.childCount; i++)
         {
             print("crayon");
             yield return new WaitForSeconds(0.1f);
 			GameObject.Find("Crayon_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color = new Color(1, 1, 1, GameObject.Find("Crayon_Holder").transform.GetChild(i).gameObject.transform.GetComponent<tk2dSprite>().color.a - 0.2f);
+            visible |= GameObject.Find("Crayon_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0;
         }
         // Starts the next pass, which re-reads childCount, so children added since the last pass
         // are faded too.
-        StartCoroutine(c_Wait1());
+        if (visible)
+            StartCoroutine(c_Wait1());
     }
 
     public void candy_child_gone()
@@ -60,17 +63,20 @@ public class Scene4 : MonoBehaviour
     }
     /// <summary>
     /// Same fade for Candy_Holder, but at 0.3 alpha per step and 0.01 s apart, so a child goes 1,
-    /// 0.7, 0.4, 0.1 over its passes.
+    /// 0.7, 0.4, 0.1, -0.2 over its passes, and the fade stops once no child shows.
     /// </summary>
     IEnumerator c_wait2()
     {
+        bool visible = false;
         for (int i = 0; i < GameObject.Find("Candy_Holder").transform.childCount; i++)
         {
             print("candy");
             yield return new WaitForSeconds(0.01f);
 			GameObject.Find("Candy_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color = new Color(1, 1, 1, GameObject.Find("Candy_Holder").transform.GetChild(i).gameObject.transform.GetComponent<tk2dSprite>().color.a - 0.3f);
+            visible |= GameObject.Find("Candy_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0;
         }
-        StartCoroutine(c_wait2());
+        if (visible)
+            StartCoroutine(c_wait2());
     }
 
     public void Scalebuttoneffect(GameObject Givenobject)

@@ -67,17 +67,20 @@ public class Scene5 : MonoBehaviour {
 	
 	IEnumerator c_Wait1()
 	{
+		bool visible = false;
 		for(int i=0;i<GameObject.Find("Crayon_Holder").transform.childCount;i++)
 		{
 			print("crayon");
 			yield return new WaitForSeconds(0.1f);
-			// Alpha is reduced from the current value, not set, so it keeps falling below zero on
-			// later passes; only the colour is forced back to white.
+			// Alpha is reduced from the current value, not set; only the colour is forced back to
+			// white.
 			GameObject.Find("Crayon_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,GameObject.Find("Crayon_Holder").transform.GetChild(i).transform.GetComponent<tk2dSprite>().color.a-0.2f);
+			visible |= GameObject.Find("Crayon_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0;
 		}
 		// Restarts itself after each full pass, so alpha keeps dropping by 0.2 every 0.1 s per
-		// child until the children are gone; the loop never ends on its own.
-		StartCoroutine(c_Wait1());	
+		// child, until no child shows.
+		if (visible)
+			StartCoroutine(c_Wait1());	
 	}
 	public void candy_child_gone()
 	{
@@ -85,15 +88,18 @@ public class Scene5 : MonoBehaviour {
 	}
 	IEnumerator c_wait2()
 	{
+		bool visible = false;
 		for(int i=0;i<GameObject.Find("Candy_Holder").transform.childCount;i++)
 		{
 			print("candy");
 			yield return new WaitForSeconds(0.01f);
 			GameObject.Find("Candy_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,GameObject.Find("Candy_Holder").transform.GetChild(i).transform.GetComponent<tk2dSprite>().color.a-0.3f);
+			visible |= GameObject.Find("Candy_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0;
 		}
 		// Same self-restarting fade as c_Wait1 but faster: 0.3 alpha per 0.01 s step, so a fully
-		// opaque topping goes below zero alpha after four steps.
-		StartCoroutine(c_wait2());
+		// opaque topping goes below zero alpha after four steps, and then the fade stops.
+		if (visible)
+			StartCoroutine(c_wait2());
 	}
 	//// use for paused and resume
 	IEnumerator Paused_Fun()

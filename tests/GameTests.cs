@@ -55,9 +55,8 @@ public class Jobs : Play
 		Assert.Equal("Pink", GameManager.Instance.crayon_color);
 		Assert.Equal(2, Find("Crayon_Holder").transform.childCount);
 		Assert.Equal(2, Find("Candy_Holder").transform.childCount);
-		Run("drag Spoon 0.5 -2 3");
+		Stir();
 		Assert.Equal("Pinkmix5", Sprite("Mixture").CurrentSprite.name);
-		Run("wait 1.5");
 		Finish(2.2f, -0.4f);
 		Assert.Equal("Pink_ls", Sprite("Lipstick").CurrentSprite.name);
 		Assert.Equal(1f, Sprite("Lipstick").color.a);
@@ -276,12 +275,14 @@ public class Rules : Play
 		Toppings("Red");
 		Run("drag Spoon 0.5 -2 0.5", "drag Spoon 2 2");
 		string paused = Sprite("Mixture").CurrentSprite.name;
+		float pausedAt = Find("Mixing_Sound").GetComponent<AudioSource>().time;
 		Assert.False(Playing("Mixing_Sound"));
 		Run("drag Spoon 2 2 1");
 		Assert.Equal(paused, Sprite("Mixture").CurrentSprite.name);
 		Run("drag Spoon 0.5 -2 0.6");
 		Assert.NotEqual(paused, Sprite("Mixture").CurrentSprite.name);
 		Assert.True(Playing("Mixing_Sound"));
+		Assert.True(Find("Mixing_Sound").GetComponent<AudioSource>().time > pausedAt + 0.5f);
 		NoScriptThrew();
 	}
 

@@ -85,7 +85,16 @@ public abstract class Play : IDisposable
 		Run("tap Candy_Jar_Button", "pick Candy1", "pick Candy2", "wait 1.5");
 	}
 
-	protected void Stir() { Run("drag Spoon 0.5 -2 3", "wait 1.5"); }
+	/// <summary>The mixing sound runs on through the strokes; the toppings fade out and the fade stops.</summary>
+	protected void Stir()
+	{
+		Run("drag Spoon 0.5 -2 1");
+		Assert.True(Find("Mixing_Sound").GetComponent<AudioSource>().time > 1);
+		Run("drag Spoon 0.5 -2 2", "wait 1.5");
+		foreach (string holder in new[] { "Crayon_Holder", "Candy_Holder" })
+			for (int i = 0; i < Find(holder).transform.childCount; i++)
+				Assert.InRange(Find(holder).transform.GetChild(i).GetComponent<tk2dSprite>().color.a, -0.21f, 0f);
+	}
 
 	/// <summary>Bowl into the mould, mould through the freezer, and the product to its holder at (x, y).</summary>
 	protected void Finish(float x, float y)
