@@ -144,7 +144,7 @@ public static class Player
 			+ "\nselection " + g.selection + ", crayon_color " + g.crayon_color
 			+ "\nlipstick " + g.lipstick + ", eyemakeup " + g.eyemakeup + ", blushon " + g.blushon
 			+ "\nlipstick_flag " + g.lipstick_flag + ", eyemakeup_flag " + g.eyemakeup_flag + ", blushon_flag " + g.blushon_flag
-			+ ", fs1 " + g.fs1 + ", fs2 " + g.fs2
+			+ ", blushon_pending " + g.blushon_pending + ", eyeshade_pending " + g.eyeshade_pending
 			+ "\nValue " + PlayerPrefs.GetInt("Value", 0)
 			+ "\nexceptions " + Host.Exceptions;
 	}

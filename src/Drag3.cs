@@ -13,33 +13,35 @@ using UnityEngine;
         private Vector3 screenPoint;
         private Vector3 offset;
         public static Vector2 setPosOnUP;
-        GameObject Objectname;
+        GameObject sceneObject;
         /// <summary>
-        /// a makes the lipstick hand-off run only once. e makes hand1 hide only once.
+        /// lipstickDone makes the lipstick hand-off run only once. hand1Hidden makes hand1 hide only
+        /// once.
         /// </summary>
-        int a=0;
+        int lipstickDone=0;
         int b = 0;
         int c = 0;
-        int e = 0;
+        int hand1Hidden = 0;
 
 
         void Awake()
         {
-            Objectname = GameObject.Find("SceneNo6");
+            sceneObject = GameObject.Find("SceneNo6");
         }
         void Update()
         {
-            // Polled every frame. The blush step ends once both cheeks reach full alpha. fs1 is
-            // cleared at once, so dragdestroy and b_drag run a single time per completion.
+            // Polled every frame. The blush step ends once both cheeks reach full alpha.
+            // blushon_pending is cleared at once, so dragdestroy and b_drag run a single time per
+            // completion.
             if (GameObject.Find("Right_Blushon").GetComponent<tk2dSprite>().color.a >= 1)
             {
                 if (GameObject.Find("Left_Blushon").GetComponent<tk2dSprite>().color.a >= 1)
                 {
-                    if (GameManager.Instance.fs1 == 1)
+                    if (GameManager.Instance.blushon_pending == 1)
                     {
-                        GameManager.Instance.fs1 = 0;
-                    Objectname.GetComponent<Scene6>().dragdestroy(this.gameObject);
-                        Objectname.GetComponent<Scene6>().b_drag();
+                        GameManager.Instance.blushon_pending = 0;
+                    sceneObject.GetComponent<Scene6>().dragdestroy(this.gameObject);
+                        sceneObject.GetComponent<Scene6>().b_drag();
 
                     }
                 }
@@ -50,11 +52,11 @@ using UnityEngine;
             {
                 if (GameObject.Find("Left_Eyeshade").GetComponent<tk2dSprite>().color.a >= 0.7f)
                 {
-                    if (GameManager.Instance.fs2 == 1)
+                    if (GameManager.Instance.eyeshade_pending == 1)
                     {
-                        GameManager.Instance.fs2 = 0;
-                    Objectname.GetComponent<Scene6>().dragdestroy(this.gameObject);
-                        Objectname.GetComponent<Scene6>().e_drag();
+                        GameManager.Instance.eyeshade_pending = 0;
+                    sceneObject.GetComponent<Scene6>().dragdestroy(this.gameObject);
+                        sceneObject.GetComponent<Scene6>().e_drag();
                     }
                 }
             }
@@ -73,7 +75,7 @@ using UnityEngine;
             
             if (gameObject.transform.name == "Lipstick_Holder")
             {
-                Objectname.GetComponent<Scene6>().Scalebuttoneffectdestroy(this.gameObject);
+                sceneObject.GetComponent<Scene6>().Scalebuttoneffectdestroy(this.gameObject);
 
                 // Shrinks the collider to the tip so only the tip touches face colliders.
                 // OnMouseUp restores the full size.
@@ -82,7 +84,7 @@ using UnityEngine;
             }
             if (gameObject.transform.name == "Blushon_Brush")
             {
-                Objectname.GetComponent<Scene6>().Scalebuttoneffectdestroy(this.gameObject);
+                sceneObject.GetComponent<Scene6>().Scalebuttoneffectdestroy(this.gameObject);
 
                 this.gameObject.GetComponent<BoxCollider2D>().size = new Vector2(0.41f, 0.4f);
                 this.gameObject.GetComponent<BoxCollider2D>().offset = new Vector2(-0.83f, -0.02f);
@@ -97,7 +99,7 @@ using UnityEngine;
             }
             if (gameObject.transform.name == "EyeShade_Brush")
             {
-                Objectname.GetComponent<Scene6>().Scalebuttoneffectdestroy(this.gameObject);
+                sceneObject.GetComponent<Scene6>().Scalebuttoneffectdestroy(this.gameObject);
 
                 this.gameObject.GetComponent<BoxCollider2D>().offset = new Vector2(0.77f, -0.05f);
                 this.gameObject.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
@@ -127,9 +129,9 @@ using UnityEngine;
             if (other.name == "Lips_Collider")
             {
                 // Hides hand1 on the first frame of contact with the lips, not on every stay.
-                if (e == 0)
+                if (hand1Hidden == 0)
                 {
-                    e++;
+                    hand1Hidden++;
                     FindObjectOfType<Scene6>().hand1.GetComponent<iTween>().enabled = false;
                     FindObjectOfType<Scene6>().hand1.SetActive(false);
                 }
@@ -143,12 +145,12 @@ using UnityEngine;
                 else
                 {
                     // Fires the lipstick hand-off once, even though the stay keeps triggering.
-                    if (a == 0)
+                    if (lipstickDone == 0)
                     {
-                        a += 1;
-                        Objectname.GetComponent<Scene6>().dragdestroy(this.gameObject);
-                        print(a);
-                        Objectname.GetComponent<Scene6>().l_drag();
+                        lipstickDone += 1;
+                        sceneObject.GetComponent<Scene6>().dragdestroy(this.gameObject);
+                        print(lipstickDone);
+                        sceneObject.GetComponent<Scene6>().l_drag();
                     }
                 }
             }
@@ -157,9 +159,9 @@ using UnityEngine;
 
                 if (GameObject.Find("Right_Blushon").GetComponent<tk2dSprite>().color.a <= 1f)
                 {
-                    // Only the right cheek sets fs1. Touching just the left cheek never arms the
-                    // completion check in Update.
-                    GameManager.Instance.fs1 = 1;
+                    // Only the right cheek sets blushon_pending. Touching just the left cheek never
+                    // arms the completion check in Update.
+                    GameManager.Instance.blushon_pending = 1;
                 GameObject.Find("Right_Blushon").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("Right_Blushon").transform.GetComponent<tk2dSprite>().color.a + 0.009f);
                     print(other.name);
                 }
@@ -177,7 +179,7 @@ using UnityEngine;
             {
             // Set on every stay, even after the cap is reached, so Update can complete the
             // eyeshade step.
-            GameManager.Instance.fs2 = 1;
+            GameManager.Instance.eyeshade_pending = 1;
 
 
             // The cap is 0.7, not 1. The last step can land up to 0.709.
@@ -202,13 +204,13 @@ using UnityEngine;
             // Entering either main collider hands over to the next step at once, with no fading.
             if (other.name == "Main_Collider1")
             {
-                Objectname.GetComponent<Scene6>().dragdestroy(this.gameObject);
-                Objectname.GetComponent<Scene6>().blushon_drag();
+                sceneObject.GetComponent<Scene6>().dragdestroy(this.gameObject);
+                sceneObject.GetComponent<Scene6>().blushon_drag();
             }
             else if (other.name == "Main_Collider2")
             {
-                Objectname.GetComponent<Scene6>().dragdestroy(this.gameObject);
-               Objectname.GetComponent<Scene6>().eyeshade_drag();
+                sceneObject.GetComponent<Scene6>().dragdestroy(this.gameObject);
+               sceneObject.GetComponent<Scene6>().eyeshade_drag();
             }
         }
         void OnMouseUp()
@@ -219,14 +221,14 @@ using UnityEngine;
             gameObject.transform.position = setPosOnUP;
             if (gameObject.transform.name == "Lipstick_Holder")
             {
-                Objectname.GetComponent<Scene6>().Scalebuttoneffect(this.gameObject);
+                sceneObject.GetComponent<Scene6>().Scalebuttoneffect(this.gameObject);
                 // Restores the larger grab collider for picking the tool up again.
                 this.gameObject.GetComponent<BoxCollider2D>().size = new Vector3(0.56f, 2.18f,0);
             this.gameObject.GetComponent<BoxCollider2D>().offset = new Vector3(-0.04f, 0.14f, 0);
             }
             if (gameObject.transform.name == "Blushon_Brush")
             {
-                Objectname.GetComponent<Scene6>().Scalebuttoneffect(this.gameObject);
+                sceneObject.GetComponent<Scene6>().Scalebuttoneffect(this.gameObject);
 
                 this.gameObject.GetComponent<BoxCollider2D>().offset = new Vector2(0.08f, -0.02f);
                 this.gameObject.GetComponent<BoxCollider2D>().size = new Vector2(2.2f, 0.4f);
@@ -240,7 +242,7 @@ using UnityEngine;
             }
         if (gameObject.transform.name == "EyeShade_Brush")
         {
-            Objectname.GetComponent<Scene6>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene6>().Scalebuttoneffect(this.gameObject);
 
             this.gameObject.GetComponent<BoxCollider2D>().size = new Vector2(1.83f, 0.2f);
             this.gameObject.GetComponent<BoxCollider2D>().offset = new Vector2(-0.035f, -0.05f);

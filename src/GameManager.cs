@@ -19,8 +19,8 @@ public class GameManager
     /// <summary>
     /// 1 means the blush or eyeshade was applied and Update has not yet completed it.
     /// </summary>
-    public int fs1 = 0;
-    public int fs2 = 0;
+    public int blushon_pending = 0;
+    public int eyeshade_pending = 0;
 
 	private GameManager()
 	{

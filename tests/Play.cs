@@ -23,7 +23,7 @@ public abstract class Play : IDisposable
 		Console.SetError(TextWriter.Null);
 		Scenes.Register();
 		GameManager g = GameManager.Instance;
-		g.selection = g.lipstick_flag = g.blushon_flag = g.eyemakeup_flag = g.fs1 = g.fs2 = 0;
+		g.selection = g.lipstick_flag = g.blushon_flag = g.eyemakeup_flag = g.blushon_pending = g.eyeshade_pending = 0;
 		g.crayon_color = g.lipstick = g.eyemakeup = g.blushon = null;
 		PlayerPrefs.SetInt("Value", 0);
 		exceptionsBefore = Host.Exceptions;
