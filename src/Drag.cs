@@ -18,12 +18,12 @@ public class Drag : MonoBehaviour
     /// overwrites it. OnMouseUp snaps back to whatever the last pressed object stored.
     /// </summary>
     public static Vector2 setPosOnUP;
-    GameObject Objectname;
+    GameObject sceneObject;
     /// <summary>
-    /// a marks whether the mixing animation has been started with Play (0 = not yet, 1 = started,
-    /// later strokes use Resume). b marks whether the spoon's one-time panel hiding has run.
+    /// mixingStarted is 1 once the mixing animation has been started with Play; later strokes use
+    /// Resume. panelHidden is 1 once the spoon's one-time panel hiding has run.
     /// </summary>
-    int a=0,b = 0;
+    int mixingStarted=0,panelHidden = 0;
     
     public event Action ActionDownEvent;
     public event Action ActionMoveEvent;
@@ -34,7 +34,7 @@ public class Drag : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        Objectname = GameObject.Find("SceneNo3");
+        sceneObject = GameObject.Find("SceneNo3");
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ public class Drag : MonoBehaviour
         if (GetComponent<Transform>().name == "Jug")
         {
 
-            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
@@ -66,7 +66,7 @@ public class Drag : MonoBehaviour
             // OnMouseDrag lowers it to 5.
             GetComponent<tk2dSprite>().SortingOrder = 10;
 
-            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
@@ -74,30 +74,30 @@ public class Drag : MonoBehaviour
         {
             // The first spoon press hides the main panel, slides the candy jar and crayons off
             // screen to x -10 and 10, and sets pause_flag. Later presses skip this.
-            if (b == 0)
+            if (panelHidden == 0)
             {
-                b = 1;
+                panelHidden = 1;
 
                 FindObjectOfType<Scene3>().main_panel.SetActive(false);
                 iTween.MoveTo(GameObject.Find("Candy_Jar_Button"), iTween.Hash("x", -10f));
                 iTween.MoveTo(GameObject.Find("Crayons"), iTween.Hash("x", 10f));
                 FindObjectOfType<Scene3>().pause_flag = true;
             }
-            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
         if (GetComponent<Transform>().name == "Bowl")
         {
 
-            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
         if (GetComponent<Transform>().name == "Mold")
         {
 
-            Objectname.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
@@ -139,8 +139,8 @@ public class Drag : MonoBehaviour
                         {
                             // dragdestroy is called before the step method, and both run on every
                             // drag frame the item stays inside the rectangle.
-                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
-                            Objectname.GetComponent<Scene3>().jug_drag();
+                            sceneObject.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene3>().jug_drag();
 
 
                         }
@@ -163,9 +163,9 @@ public class Drag : MonoBehaviour
                             // Drop the wax back to sorting order 5 once it is over the target.
                             GetComponent<tk2dSprite>().SortingOrder = 5;
 
-                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene3>().dragdestroy(this.gameObject);
 
-                            Objectname.GetComponent<Scene3>().wax_drag();
+                            sceneObject.GetComponent<Scene3>().wax_drag();
 
                         }
                     }
@@ -204,9 +204,9 @@ public class Drag : MonoBehaviour
                         // The first stroke plays the colour-named clip, for example crayon_color
                         // "Red" plays "Red_Mixture". It also clears the crayon, candy and bowl
                         // contents. Later strokes only resume the clip.
-                        if (a == 0)
+                        if (mixingStarted == 0)
                         {
-                            a = 1;
+                            mixingStarted = 1;
                             FindObjectOfType<Scene3>().mixture.GetComponent<tk2dSpriteAnimator>().Play(GameManager.Instance.crayon_color + "_Mixture");
                             FindObjectOfType<Scene3>().crayon_child_gone();
                             FindObjectOfType<Scene3>().candy_child_gone();
@@ -227,8 +227,8 @@ public class Drag : MonoBehaviour
                         if(FindObjectOfType<Scene3>().mixture.GetComponent<tk2dSprite>().CurrentSprite.name == GameManager.Instance.crayon_color + "mix5")
                         {
                             GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Stop();
-                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
-                            Objectname.GetComponent<Scene3>().spoon_drag();
+                            sceneObject.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene3>().spoon_drag();
                         }
                        
                        
@@ -267,8 +267,8 @@ public class Drag : MonoBehaviour
                     {
                         if (gameObject.transform.position.y > -3.46f)
                         {
-                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
-                            Objectname.GetComponent<Scene3>().bowl_drag();
+                            sceneObject.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene3>().bowl_drag();
                         }
                     }
                 }
@@ -286,8 +286,8 @@ public class Drag : MonoBehaviour
                     {
                         if (gameObject.transform.position.y > -1.37f)
                         {
-                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
-                            Objectname.GetComponent<Scene3>().mold_drag();
+                            sceneObject.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene3>().mold_drag();
                         }
                     }
                 }
@@ -305,8 +305,8 @@ public class Drag : MonoBehaviour
                     {
                         if (gameObject.transform.position.y > -1.11f)
                         {
-                            Objectname.GetComponent<Scene3>().dragdestroy(this.gameObject);
-                            Objectname.GetComponent<Scene3>().lipstick_drag();
+                            sceneObject.GetComponent<Scene3>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene3>().lipstick_drag();
                         }
                     }
                 }
@@ -335,7 +335,7 @@ public class Drag : MonoBehaviour
         if (GetComponent<Transform>().name == "Jug")
         {
 
-            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
 
         }
 
@@ -343,7 +343,7 @@ public class Drag : MonoBehaviour
         if (GetComponent<Transform>().name == "Wax")
         {
 
-            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
 
         }
 
@@ -351,7 +351,7 @@ public class Drag : MonoBehaviour
         if (GetComponent<Transform>().name == "Spoon")
         {
 
-            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
 
         }
 
@@ -359,14 +359,14 @@ public class Drag : MonoBehaviour
         if (GetComponent<Transform>().name == "Bowl")
         {
 
-            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
 
         }
 
         if (GetComponent<Transform>().name == "Mold")
         {
 
-            Objectname.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene3>().Scalebuttoneffect(this.gameObject);
 
         }
 

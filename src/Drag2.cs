@@ -15,12 +15,12 @@ public class Drag2 : MonoBehaviour
     /// overwrites it. OnMouseUp snaps back to whatever the last pressed object stored.
     /// </summary>
     public static Vector2 setPosOnUP;
-    GameObject Objectname;
+    GameObject sceneObject;
     /// <summary>
-    /// a marks whether the mixing animation has been started with Play (0 = not yet, 1 = started,
-    /// later strokes use Resume). b marks whether the spoon's one-time panel hiding has run.
+    /// mixingStarted is 1 once the mixing animation has been started with Play; later strokes use
+    /// Resume. panelHidden is 1 once the spoon's one-time panel hiding has run.
     /// </summary>
-    int a = 0, b = 0;
+    int mixingStarted = 0, panelHidden = 0;
 
 
     public event Action ActionDownEvent;
@@ -32,7 +32,7 @@ public class Drag2 : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        Objectname = GameObject.Find("SceneNo5");
+        sceneObject = GameObject.Find("SceneNo5");
     }
 
     /// <summary>
@@ -53,7 +53,7 @@ public class Drag2 : MonoBehaviour
         if (GetComponent<Transform>().name == "Jug")
         {
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
@@ -64,7 +64,7 @@ public class Drag2 : MonoBehaviour
             // they are over the target.
             GetComponent<tk2dSprite>().SortingOrder = 10;
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
@@ -73,7 +73,7 @@ public class Drag2 : MonoBehaviour
 
             GetComponent<tk2dSprite>().SortingOrder = 10;
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
@@ -81,9 +81,9 @@ public class Drag2 : MonoBehaviour
         {
             // The first spoon press hides the main panel, slides the candy jar and crayons off
             // screen to x -10 and 10, and sets pause_flag. Later presses skip this.
-            if (b == 0)
+            if (panelHidden == 0)
             {
-                b = 1;
+                panelHidden = 1;
 
                 FindObjectOfType<Scene5>().main_panel.SetActive(false);
                 iTween.MoveTo(GameObject.Find("Candy_Jar_Button"), iTween.Hash("x", -10f));
@@ -91,21 +91,21 @@ public class Drag2 : MonoBehaviour
                 FindObjectOfType<Scene5>().pause_flag = true;
             }
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
         if (GetComponent<Transform>().name == "Bowl")
         {
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
         if (GetComponent<Transform>().name == "Mold")
         {
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffectdestroy(this.gameObject);
 
         }
 
@@ -153,8 +153,8 @@ public class Drag2 : MonoBehaviour
                         {
                             // dragdestroy is called before the step method, and both run on every
                             // drag frame the item stays inside the rectangle.
-                            Objectname.GetComponent<Scene5>().dragdestroy(this.gameObject);
-                            Objectname.GetComponent<Scene5>().jug_drag();
+                            sceneObject.GetComponent<Scene5>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene5>().jug_drag();
 
 
                         }
@@ -176,9 +176,9 @@ public class Drag2 : MonoBehaviour
                         {
                             GetComponent<tk2dSprite>().SortingOrder = 5;
 
-                            Objectname.GetComponent<Scene5>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene5>().dragdestroy(this.gameObject);
 
-                            Objectname.GetComponent<Scene5>().wax_drag();
+                            sceneObject.GetComponent<Scene5>().wax_drag();
 
                         }
                     }
@@ -198,9 +198,9 @@ public class Drag2 : MonoBehaviour
                         {
                             GetComponent<tk2dSprite>().SortingOrder = 5;
 
-                            Objectname.GetComponent<Scene5>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene5>().dragdestroy(this.gameObject);
 
-                            Objectname.GetComponent<Scene5>().powder_drag();
+                            sceneObject.GetComponent<Scene5>().powder_drag();
 
                         }
                     }
@@ -239,9 +239,9 @@ public class Drag2 : MonoBehaviour
                         // The first stroke plays crayon_color + "_Mixture", for example
                         // "Red_Mixture". It also hides the crayon, candy, bowl and powder contents
                         // so only the mixture shows.
-                        if (a == 0)
+                        if (mixingStarted == 0)
                         {
-                            a = 1;
+                            mixingStarted = 1;
                             FindObjectOfType<Scene5>().mixture.GetComponent<tk2dSpriteAnimator>().Play(GameManager.Instance.crayon_color + "_Mixture");
                             FindObjectOfType<Scene5>().crayon_child_gone();
                             FindObjectOfType<Scene5>().candy_child_gone();
@@ -262,9 +262,9 @@ public class Drag2 : MonoBehaviour
                         if (FindObjectOfType<Scene5>().mixture.GetComponent<tk2dSprite>().CurrentSprite.name == GameManager.Instance.crayon_color + "mix5")
                         {
                             GameObject.Find("Mixing_Sound").GetComponent<AudioSource>().Stop();
-                            Objectname.GetComponent<Scene5>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene5>().dragdestroy(this.gameObject);
 
-                            Objectname.GetComponent<Scene5>().spoon_drag();
+                            sceneObject.GetComponent<Scene5>().spoon_drag();
                         }
 
 
@@ -303,8 +303,8 @@ public class Drag2 : MonoBehaviour
                     {
                         if (gameObject.transform.position.y > -3.46f)
                         {
-                            Objectname.GetComponent<Scene5>().dragdestroy(this.gameObject);
-                            Objectname.GetComponent<Scene5>().bowl_drag();
+                            sceneObject.GetComponent<Scene5>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene5>().bowl_drag();
                         }
                     }
                 }
@@ -322,8 +322,8 @@ public class Drag2 : MonoBehaviour
                     {
                         if (gameObject.transform.position.y > -1.37f)
                         {
-                            Objectname.GetComponent<Scene5>().dragdestroy(this.gameObject);
-                            Objectname.GetComponent<Scene5>().mold_drag();
+                            sceneObject.GetComponent<Scene5>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene5>().mold_drag();
                         }
                     }
                 }
@@ -341,8 +341,8 @@ public class Drag2 : MonoBehaviour
                     {
                         if (gameObject.transform.position.y > -2.8f)
                         {
-                            Objectname.GetComponent<Scene5>().dragdestroy(this.gameObject);
-                            Objectname.GetComponent<Scene5>().lipstick_drag();
+                            sceneObject.GetComponent<Scene5>().dragdestroy(this.gameObject);
+                            sceneObject.GetComponent<Scene5>().lipstick_drag();
                         }
                     }
                 }
@@ -371,7 +371,7 @@ public class Drag2 : MonoBehaviour
         if (GetComponent<Transform>().name == "Jug")
         {
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
 
         }
 
@@ -379,7 +379,7 @@ public class Drag2 : MonoBehaviour
         if (GetComponent<Transform>().name == "Water_Jug")
         {
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
 
         }
 
@@ -387,7 +387,7 @@ public class Drag2 : MonoBehaviour
         if (GetComponent<Transform>().name == "Spoon")
         {
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
 
         }
 
@@ -395,21 +395,21 @@ public class Drag2 : MonoBehaviour
         if (GetComponent<Transform>().name == "Bowl")
         {
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
 
         }
 
         if (GetComponent<Transform>().name == "Mold")
         {
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
 
         }
 
         if (GetComponent<Transform>().name == "Powder")
         {
 
-            Objectname.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
+            sceneObject.GetComponent<Scene5>().Scalebuttoneffect(this.gameObject);
 
 
         }
