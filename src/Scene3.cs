@@ -37,7 +37,7 @@ public class Scene3 : MonoBehaviour
 	Vector3 curScreenPoint;
 	private Vector3 offset;
 	int next_flag;
-	int a, b;
+	int crayon_count, candy_count;
 	void Start () 
 	{
 		// boolean flag set for the screen or activity are activate or not	
@@ -77,9 +77,9 @@ public class Scene3 : MonoBehaviour
 	// This function is used for the crayon options which are selected on the topping to be fade away slowly.
 	public void crayon_child_gone ()
 	{
-		StartCoroutine(c_Wait1()); 
+		StartCoroutine(crayon_fade()); 
 	}
-	 IEnumerator c_Wait1()
+	 IEnumerator crayon_fade()
 	{
 		// Each pass lowers every crayon topping's alpha by 0.2, one child every 0.1 seconds, so
 		// after five passes the sprites reach zero and no further pass is started.
@@ -92,14 +92,14 @@ public class Scene3 : MonoBehaviour
 			visible |= GameObject.Find ("Crayon_Holder").transform.GetChild (i).GetComponent<tk2dSprite> ().color.a > 0;
 		}
 		if (visible)
-			StartCoroutine (c_Wait1());
+			StartCoroutine (crayon_fade());
 	}
 	// This function is used for the candy options which are selected on the topping to be fade away slowly.
 	public void candy_child_gone ()
 	{
-		StartCoroutine(c_wait2()); 
+		StartCoroutine(candy_fade()); 
 	}
-	IEnumerator c_wait2()
+	IEnumerator candy_fade()
 	{
 		// Same fading pattern as the crayons, but faster: 0.3 alpha per step, one child every 0.01
 		// seconds, until no candy shows.
@@ -112,7 +112,7 @@ public class Scene3 : MonoBehaviour
 			visible |= GameObject.Find ("Candy_Holder").transform.GetChild (i).GetComponent<tk2dSprite> ().color.a > 0;
 		}
 		if (visible)
-			StartCoroutine (c_wait2());
+			StartCoroutine (candy_fade());
 	}
 	// Pasued function to be called when the activity must be stopped with no movement
 	IEnumerator Paused_Fun ()
@@ -223,10 +223,10 @@ public class Scene3 : MonoBehaviour
 	// water particle start after dragging the item for pouring the water into the bowl.
 	void jug_water_particle_start ()
 	{
-		StartCoroutine (wait1());
+		StartCoroutine (water_particle_wait());
 	}
 	// wait coroutine is used for the animation and sequence wise order to display in the rneder output
-	IEnumerator wait1 ()
+	IEnumerator water_particle_wait ()
 	{
 		GameObject.Find ("Water_Particle").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("Water_Droping_Sound").GetComponent<AudioSource> ().Play ();
@@ -337,9 +337,9 @@ public class Scene3 : MonoBehaviour
 		caryon_inst.GetComponent<tk2dSprite> ().SetSprite (GameManager.Instance.crayon_color + "_crayon");
 		curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint + offset);
-		prefab_holder = Instantiate (caryon_inst) as GameObject;
+		prefab_holder = Instantiate (caryon_inst);
 		prefab_holder.transform.position = new Vector3(curPosition.x,curPosition.y, 0);
-		prefab_holder1 = Instantiate (caryon_inst1) as GameObject;
+		prefab_holder1 = Instantiate (caryon_inst1);
 		prefab_holder1.transform.position = new Vector3(curPosition.x,curPosition.y, 0);
 		prefab_holder.transform.DOJump(new Vector3(0.5779749f, -1.733926f, 0), 1, 1, 0.5f, false).SetEase(Ease.Linear);
 		iTween.ScaleTo (prefab_holder, iTween.Hash ("x", 1f, "y", 1f, "time",0.5f));
@@ -349,8 +349,8 @@ public class Scene3 : MonoBehaviour
 		prefab_holder.transform.parent = GameObject.Find ("Crayon_Holder").transform;
 		prefab_holder1.transform.parent = GameObject.Find ("Crayon_Holder").transform;
 		mixture.GetComponent<tk2dSprite> ().SetSprite (GameManager.Instance.crayon_color + "mix1");
-		// a counts crayon picks, including repeated picks of the same colour.
-		a++;
+		// Every crayon pick counts, including repeated picks of the same colour.
+		crayon_count++;
 		next_task_appear ();    // checks the next panel appearing or not and makes the necessary funcs called.
 	}
 	// The function is used for the candy topping items are being cretaed in the main scence after selection.
@@ -365,14 +365,14 @@ public class Scene3 : MonoBehaviour
 		candy_inst.GetComponent<tk2dSprite> ().SetSprite (candy_string);
 		curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint + offset);
-		candy_prefab = Instantiate (candy_inst) as GameObject;
+		candy_prefab = Instantiate (candy_inst);
 		candy_prefab.transform.position = new Vector3(curPosition.x,curPosition.y, 0);
 		candy_prefab.transform.parent = GameObject.Find ("Candy_Holder").transform;
 		candy_prefab.transform.DOJump(new Vector3(x_pos, y_pos, 0), 2, 1, 0.5f, false).SetEase(Ease.Linear);
 		iTween.ScaleTo (candy_prefab, iTween.Hash ("x", 1f, "y", 1f));
 		candy_prefab.transform.parent = GameObject.Find ("Candy_Holder").transform;
-		// b counts candy picks; candies are never cleared, so every pick adds another topping.
-		b++;
+		// Every candy pick counts; candies are never cleared, so every pick adds another topping.
+		candy_count++;
 		next_task_appear ();   // checks the next panel appearing or not and makes the necessary funcs called.
 	}
 	//checks the next panel appearing or not and makes the necessary funcs called.
@@ -381,7 +381,7 @@ public class Scene3 : MonoBehaviour
 		// The spoon appears once the player has chosen at least one crayon and at least two
 		// candies. next_flag keeps it from being moved and given duplicate Drag and ScaleBtnEffect
 		// components on later picks.
-		if (a >= 1 && b >= 2 && next_flag == 0 )
+		if (crayon_count >= 1 && candy_count >= 2 && next_flag == 0 )
 		{
 			next_flag = 1;
 			iTween.MoveTo (GameObject.Find ("Spoon"), iTween.Hash ("x" , 0.08f , "y" , 0.21f));

@@ -23,7 +23,7 @@ public class Scene4 : MonoBehaviour
     private Vector3 screenPoint;
     private Vector3 curScreenPoint;
     private Vector3 offset;
-    private int next_flag, a, b;
+    private int next_flag, crayon_count, candy_count;
     [HideInInspector]
     public bool pause_flag;
    
@@ -34,14 +34,14 @@ public class Scene4 : MonoBehaviour
 
     public void crayon_child_gone()
     {
-        StartCoroutine(c_Wait1());
+        StartCoroutine(crayon_fade());
     }
     /// <summary>
     /// Fades each child of Crayon_Holder by 0.2 alpha, one child every 0.1 s, then starts a fresh
     /// pass while any child still shows. Alpha steps run 1, 0.8, 0.6 and so on across passes. The
     /// RGB is forced back to white each step, so any tint on the sprite is replaced.
     /// </summary>
-    IEnumerator c_Wait1()
+    IEnumerator crayon_fade()
     {
         bool visible = false;
         for (int i = 0; i < GameObject.Find("Crayon_Holder").transform.childCount; i++)
@@ -54,18 +54,18 @@ public class Scene4 : MonoBehaviour
         // Starts the next pass, which re-reads childCount, so children added since the last pass
         // are faded too.
         if (visible)
-            StartCoroutine(c_Wait1());
+            StartCoroutine(crayon_fade());
     }
 
     public void candy_child_gone()
     {
-        StartCoroutine(c_wait2());
+        StartCoroutine(candy_fade());
     }
     /// <summary>
     /// Same fade for Candy_Holder, but at 0.3 alpha per step and 0.01 s apart, so a child goes 1,
     /// 0.7, 0.4, 0.1, -0.2 over its passes, and the fade stops once no child shows.
     /// </summary>
-    IEnumerator c_wait2()
+    IEnumerator candy_fade()
     {
         bool visible = false;
         for (int i = 0; i < GameObject.Find("Candy_Holder").transform.childCount; i++)
@@ -76,7 +76,7 @@ public class Scene4 : MonoBehaviour
             visible |= GameObject.Find("Candy_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0;
         }
         if (visible)
-            StartCoroutine(c_wait2());
+            StartCoroutine(candy_fade());
     }
 
     public void Scalebuttoneffect(GameObject Givenobject)
@@ -210,10 +210,10 @@ public class Scene4 : MonoBehaviour
 
    void jug_water_particle_start()
     {
-        StartCoroutine(wait1());
+        StartCoroutine(water_particle_wait());
     }
 
-    IEnumerator wait1()
+    IEnumerator water_particle_wait()
     {
         GameObject.Find("Water_Particle").GetComponent<ParticleSystem>().Play();
         GameObject.Find("Water_Droping_Sound").GetComponent<AudioSource>().Play();
@@ -354,9 +354,9 @@ public class Scene4 : MonoBehaviour
         prefab_holder.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
         prefab_holder1 = Instantiate(caryon_inst1);
        prefab_holder1.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
-        prefab_holder.transform.DOJump(new Vector3(0.5779749f,-1.733926f,0f), 1f, 01, .5f).SetEase(Ease.Linear);
+        prefab_holder.transform.DOJump(new Vector3(0.5779749f,-1.733926f,0f), 1f, 1, .5f).SetEase(Ease.Linear);
         iTween.ScaleTo(prefab_holder, iTween.Hash("x",1f, "y", 1f,"time",.5f));
-        prefab_holder1.transform.DOJump(new Vector3(-0.0797214f, -1.813647f,0f), 1f, 01, .5f).SetEase(Ease.Linear);
+        prefab_holder1.transform.DOJump(new Vector3(-0.0797214f, -1.813647f,0f), 1f, 1, .5f).SetEase(Ease.Linear);
         iTween.ScaleTo(prefab_holder1, iTween.Hash("x",1f, "y", 1f,"time",.5f));
         // Parenting happens after the jump starts. DOJump works in world space, so the target is
         // unaffected by the new parent.
@@ -365,7 +365,7 @@ public class Scene4 : MonoBehaviour
 
         mixture.GetComponent<tk2dSprite>().SetSprite(GameManager.Instance.crayon_color + "mix1");
         // Every pick counts, including repeats of the same colour.
-        a++;
+        crayon_count++;
         next_task_appear();
 
     }
@@ -385,12 +385,12 @@ public class Scene4 : MonoBehaviour
         // The candy is parented before DOLocalJump, so the jump target is in Candy_Holder's local
         // space.
         candy_prefab.transform.parent = GameObject.Find("Candy_Holder").transform;
-        candy_prefab.transform.DOLocalJump(new Vector3(x, y, 0f), 3f, 01, 1f).SetEase(Ease.Linear);
+        candy_prefab.transform.DOLocalJump(new Vector3(x, y, 0f), 3f, 1, 1f).SetEase(Ease.Linear);
 
         iTween.ScaleTo(candy_prefab, iTween.Hash("x", 1.0f, "y", 1.0f));
         candy_prefab.transform.parent = GameObject.Find("Candy_Holder").transform;
         // Counts candy picks, including repeats.
-        b++;
+        candy_count++;
         next_task_appear();
     }
 
@@ -398,7 +398,7 @@ public class Scene4 : MonoBehaviour
     {
         // The spoon appears after at least one crayon pick and two candy picks. next_flag keeps
         // further picks from sending it in again.
-        if (a >= 1 && b >= 2)
+        if (crayon_count >= 1 && candy_count >= 2)
         {
             if (next_flag == 0)
             {

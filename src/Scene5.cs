@@ -62,10 +62,10 @@ public class Scene5 : MonoBehaviour {
 
 	}	public void crayon_child_gone()
 	{
-		StartCoroutine(c_Wait1());	
+		StartCoroutine(crayon_fade());	
 	}	
 	
-	IEnumerator c_Wait1()
+	IEnumerator crayon_fade()
 	{
 		bool visible = false;
 		for(int i=0;i<GameObject.Find("Crayon_Holder").transform.childCount;i++)
@@ -80,13 +80,13 @@ public class Scene5 : MonoBehaviour {
 		// Restarts itself after each full pass, so alpha keeps dropping by 0.2 every 0.1 s per
 		// child, until no child shows.
 		if (visible)
-			StartCoroutine(c_Wait1());	
+			StartCoroutine(crayon_fade());	
 	}
 	public void candy_child_gone()
 	{
-		StartCoroutine(c_wait2());
+		StartCoroutine(candy_fade());
 	}
-	IEnumerator c_wait2()
+	IEnumerator candy_fade()
 	{
 		bool visible = false;
 		for(int i=0;i<GameObject.Find("Candy_Holder").transform.childCount;i++)
@@ -96,10 +96,10 @@ public class Scene5 : MonoBehaviour {
 			GameObject.Find("Candy_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,GameObject.Find("Candy_Holder").transform.GetChild(i).transform.GetComponent<tk2dSprite>().color.a-0.3f);
 			visible |= GameObject.Find("Candy_Holder").transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0;
 		}
-		// Same self-restarting fade as c_Wait1 but faster: 0.3 alpha per 0.01 s step, so a fully
+		// Same self-restarting fade as crayon_fade but faster: 0.3 alpha per 0.01 s step, so a fully
 		// opaque topping goes below zero alpha after four steps, and then the fade stops.
 		if (visible)
-			StartCoroutine(c_wait2());
+			StartCoroutine(candy_fade());
 	}
 	//// use for paused and resume
 	IEnumerator Paused_Fun()
@@ -194,10 +194,10 @@ public class Scene5 : MonoBehaviour {
 	}
 	void jug_water_particle_start()
 	{
-		StartCoroutine (wait1 ());
+		StartCoroutine (water_particle_wait ());
 	}
 
-	IEnumerator wait1()
+	IEnumerator water_particle_wait()
 	{
 		GameObject.Find ("Water_Particle").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("Water_Droping_Sound").GetComponent<AudioSource>().Play();

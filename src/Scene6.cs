@@ -194,14 +194,14 @@ public class Scene6 : MonoBehaviour
 		hand5.SetActive(false);
 		GameObject.Find("Main_Collider1").transform.localPosition = new Vector2(10f,0f);
 		iTween.MoveTo(GameObject.Find("Blushon_Brush"),iTween.Hash("x",-0.7226246f,"y",-2.714521f));
-		StartCoroutine(wait1());
+		StartCoroutine(blushon_shake());
 	}
 
 	/// <summary>
 	/// 0.3 s after the slide starts, the brush shakes for 5 loops of 0.5 s, so the 2.5 s wait
 	/// covers the whole shake before the brush returns.
 	/// </summary>
-	IEnumerator wait1 ()
+	IEnumerator blushon_shake ()
 	{		
 		yield return new WaitForSeconds(0.3f);
 		GameObject.Find("Blushon_Brush").transform.DOShakePosition(0.5f,0.3f,2,90f,false).SetLoops(5);
@@ -235,9 +235,9 @@ public class Scene6 : MonoBehaviour
 		hand2.SetActive(false);
 		GameObject.Find("Main_Collider2").transform.localPosition = new Vector2(10f,0f);
 		iTween.MoveTo(GameObject.Find("EyeShade_Brush"),iTween.Hash("x",0.5695378f,"y",-2.892136f));
-		StartCoroutine(wait2());	
+		StartCoroutine(eyeshade_shake());	
 	}
-	IEnumerator wait2 ()
+	IEnumerator eyeshade_shake ()
 	{		
 		yield return new WaitForSeconds(0.3f);
 		GameObject.Find("EyeShade_Brush").transform.DOShakePosition(0.5f,0.2f,2,90f,false).SetLoops(5);
